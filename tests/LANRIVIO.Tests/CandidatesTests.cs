@@ -1,0 +1,71 @@
+using System.Net;
+using LANRIVIO.Models;
+using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.Extensions.DependencyInjection;
+using Xunit;
+
+public class CandidatesTests
+{
+    readonly WebApplicationFactory<Program> factory = new WebApplicationFactory<Program>().WithWebHostBuilder(b =>
+        b.UseSetting("ConnectionStrings:Lanrivio", $"Data Source={Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db")}"));
+    static readonly DateTime From = new(2026, 12, 1, 9, 0, 0), To = new(2026, 12, 1, 11, 0, 0);
+
+    async Task<HttpClient> SignIn(string role)
+    {
+        var client = factory.CreateClient();
+        await client.PostAsync("/Account/Login", new FormUrlEncodedContent(new Dictionary<string, string> { ["name"] = "ann", ["role"] = role }));
+        return client;
+    }
+
+    int AddEntry(string what)
+    {
+        using var scope = factory.Services.CreateScope();
+        var db = scope.ServiceProvider.GetRequiredService<LanrivioContext>();
+        var entry = new CandidatesLogCalendar { CflogD = what, CflogFrom = From, Cflogto = To, Status = "Pending" };
+        db.Add(entry);
+        db.Add(new PartnerOrganization { Supervisor = "Dana Whitfield" });
+        db.SaveChanges();
+        return entry.CflogId;
+    }
+
+    [Fact]
+    public async Task SignedOutGoesToSignIn()
+    {
+        var response = await factory.CreateClient(new() { AllowAutoRedirect = false }).GetAsync("/");
+        Assert.Equal("/Account/Login", response.Headers.Location?.AbsolutePath);
+    }
+
+    [Fact]
+    public async Task ListLinksEachEntry()
+    {
+        var id = AddEntry("Interpreting session");
+        var page = await (await SignIn("Management")).GetStringAsync("/");
+        Assert.Contains($"<a href=\"/Candidates/ApproveCandidateCode/{id}\">Interpreting session</a>", page);
+    }
+
+    [Fact]
+    public async Task EntryPageShowsButtonsOnlyToManagement()
+    {
+        var id = AddEntry("Interpreting session");
+        var page = await (await SignIn("Management")).GetStringAsync($"/Candidates/ApproveCandidateCode/{id}");
+        Assert.Contains("Interpreting session", page);
+        Assert.Contains($"{From} => {To}", page);
+        Assert.Contains("Dana Whitfield</option>", page);
+        Assert.Contains(">Approve</button>", page);
+        Assert.Contains(">Reject</button>", page);
+        Assert.Contains(">Delete</button>", page);
+
+        page = await (await SignIn("Candidates")).GetStringAsync($"/Candidates/ApproveCandidateCode/{id}");
+        Assert.Contains("Interpreting session", page);
+        Assert.DoesNotContain(">Approve</button>", page);
+        Assert.DoesNotContain(">Reject</button>", page);
+        Assert.DoesNotContain(">Delete</button>", page);
+    }
+
+    [Fact]
+    public async Task UnknownEntryIsNotFound()
+    {
+        var client = await SignIn("Management");
+        Assert.Equal(HttpStatusCode.NotFound, (await client.GetAsync("/Candidates/ApproveCandidateCode/99")).StatusCode);
+    }
+}
