@@ -16,4 +16,17 @@ public class CandidatesController(LanrivioContext context) : Controller
         ViewBag.PartnerOrganizations = context.PartnerOrganizations.ToList();
         return View(entry);
     }
+
+    [HttpPost, ActionName("ApproveCandidateCode")]
+    public Task<IActionResult> ApproveCandidateCodePost(int id) => Store(id, "Approved");
+
+    private async Task<IActionResult> Store(int id, string status)
+    {
+        var entry = await context.CandidatesLogCalendars.FindAsync(id);
+        if (entry == null) return NotFound();
+        await TryUpdateModelAsync(entry);
+        entry.Status = status;
+        await context.SaveChangesAsync();
+        return RedirectToAction(nameof(ViewCandidates));
+    }
 }

@@ -13,9 +13,18 @@ public class CandidatesTests
     async Task<HttpClient> SignIn(string role)
     {
         var client = factory.CreateClient();
-        await client.PostAsync("/Account/Login", new FormUrlEncodedContent(new Dictionary<string, string> { ["name"] = "ann", ["role"] = role }));
+        await client.PostAsync("/Account/Login", Form("name", "ann", "role", role));
         return client;
     }
+
+    CandidatesLogCalendar Stored(int id)
+    {
+        using var scope = factory.Services.CreateScope();
+        return scope.ServiceProvider.GetRequiredService<LanrivioContext>().CandidatesLogCalendars.Find(id);
+    }
+
+    static FormUrlEncodedContent Form(params string[] pairs) =>
+        new(pairs.Chunk(2).Select(p => KeyValuePair.Create(p[0], p[1])));
 
     int AddEntry(string what)
     {
@@ -67,5 +76,20 @@ public class CandidatesTests
     {
         var client = await SignIn("Management");
         Assert.Equal(HttpStatusCode.NotFound, (await client.GetAsync("/Candidates/ApproveCandidateCode/99")).StatusCode);
+        Assert.Equal(HttpStatusCode.NotFound, (await client.PostAsync("/Candidates/ApproveCandidateCode/99", Form())).StatusCode);
+    }
+
+    [Fact]
+    public async Task ApproveStoresThePageFields()
+    {
+        var id = AddEntry("Interpreting session");
+        var response = await (await SignIn("Management")).PostAsync($"/Candidates/ApproveCandidateCode/{id}", Form(
+            "Code", "SPA", "Language", "English > Spanish", "SourceOfPayment", "Invoice", "FromDate", "2026-12-01",
+            "ToTime", "10:30", "IdSupervisor", "1", "Supervisor", "Dana Whitfield"));
+        Assert.Contains("<td>Approved</td>", await response.Content.ReadAsStringAsync());
+        var entry = Stored(id);
+        Assert.Equal(("SPA", "English > Spanish", "Invoice"), (entry.Code, entry.Language, entry.SourceOfPayment));
+        Assert.Equal((new DateTime(2026, 12, 1), new TimeSpan(10, 30, 0)), (entry.FromDate, entry.ToTime));
+        Assert.Equal((1, "Dana Whitfield", "Approved"), (entry.IdSupervisor, entry.Supervisor, entry.Status));
     }
 }
