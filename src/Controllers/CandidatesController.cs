@@ -20,6 +20,19 @@ public class CandidatesController(LanrivioContext context) : Controller
     [HttpPost, ActionName("ApproveCandidateCode")]
     public Task<IActionResult> ApproveCandidateCodePost(int id) => Store(id, "Approved");
 
+    [HttpPost]
+    public Task<IActionResult> RejectCandidateCode(int id) => Store(id, "Rejected");
+
+    [HttpPost]
+    public async Task<IActionResult> DeleteCandidateCode(int id)
+    {
+        var entry = await context.CandidatesLogCalendars.FindAsync(id);
+        if (entry == null) return NotFound();
+        context.Remove(entry);
+        await context.SaveChangesAsync();
+        return RedirectToAction(nameof(ViewCandidates));
+    }
+
     private async Task<IActionResult> Store(int id, string status)
     {
         var entry = await context.CandidatesLogCalendars.FindAsync(id);

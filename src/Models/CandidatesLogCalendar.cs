@@ -25,4 +25,5 @@ public class CandidatesLogCalendar
     public TimeSpan? ToTime { get; set; }
     public int? IdSupervisor { get; set; }
     public string Supervisor { get; set; }
+    public string RejectComments { get; set; }
 }

@@ -77,6 +77,7 @@ public class CandidatesTests
         var client = await SignIn("Management");
         Assert.Equal(HttpStatusCode.NotFound, (await client.GetAsync("/Candidates/ApproveCandidateCode/99")).StatusCode);
         Assert.Equal(HttpStatusCode.NotFound, (await client.PostAsync("/Candidates/ApproveCandidateCode/99", Form())).StatusCode);
+        Assert.Equal(HttpStatusCode.NotFound, (await client.PostAsync("/Candidates/DeleteCandidateCode/99", Form())).StatusCode);
     }
 
     [Fact]
@@ -91,5 +92,23 @@ public class CandidatesTests
         Assert.Equal(("SPA", "English > Spanish", "Invoice"), (entry.Code, entry.Language, entry.SourceOfPayment));
         Assert.Equal((new DateTime(2026, 12, 1), new TimeSpan(10, 30, 0)), (entry.FromDate, entry.ToTime));
         Assert.Equal((1, "Dana Whitfield", "Approved"), (entry.IdSupervisor, entry.Supervisor, entry.Status));
+    }
+
+    [Fact]
+    public async Task RejectStoresTheComments()
+    {
+        var id = AddEntry("Interpreting session");
+        var response = await (await SignIn("Management")).PostAsync($"/Candidates/RejectCandidateCode/{id}", Form("RejectComments", "Hours do not match"));
+        Assert.Contains("<td>Rejected</td>", await response.Content.ReadAsStringAsync());
+        Assert.Equal(("Hours do not match", "Rejected"), (Stored(id).RejectComments, Stored(id).Status));
+    }
+
+    [Fact]
+    public async Task DeleteRemovesTheEntry()
+    {
+        var id = AddEntry("Interpreting session");
+        var response = await (await SignIn("Management")).PostAsync($"/Candidates/DeleteCandidateCode/{id}", Form());
+        Assert.DoesNotContain("Interpreting session", await response.Content.ReadAsStringAsync());
+        Assert.Null(Stored(id));
     }
 }
